@@ -1,6 +1,5 @@
 namespace zentatro.DataPages {
     using COMPONENTS.Data;
-    using zentatro.BusinessProvider;
     using zentatro.DataProviders;
     using System;
     using System.Collections;
@@ -750,7 +749,7 @@ namespace zentatro.DataPages {
 				}
 				GetGridProvider(grid).DataProvider.OrderBy =  sort.Remove(sort.Length - 2);
 			}
-            grid.DataSource = GetGridProvider(grid).DataProvider.SelectItems(grid.CurrentPageIndex, grid.PageSize, ref c );
+            grid.DataSource = GetGridProvider(grid).DataProvider.SelectItems(grid.CurrentPageIndex, grid.PageSize, out c );
             grid.VirtualItemCount = c;
         }
 
