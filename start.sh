@@ -14,11 +14,10 @@ mariadb-admin ping >/dev/null 2>&1 || service mariadb start >/dev/null
 mariadb -e "USE gcm" 2>/dev/null || mariadb < db/gcm.sql
 
 mkdir -p $RUN
-[ -f $RUN/nginx.pid ] && kill "$(cat $RUN/nginx.pid)" 2>/dev/null || true
-pkill -f "fastcgi-mono-server4.exe /applications=/:$ROOT/" 2>/dev/null || true
-sleep 1
+[ -f $RUN/nginx.pid ] && kill "$(cat $RUN/nginx.pid)" 2>/dev/null && sleep 1 || true
 SERVERS=""
 start_site() { # site folder, public port, fastcgi port
+    pkill -f "socket=tcp:127.0.0.1:$3" 2>/dev/null && sleep 1 || true
     nohup fastcgi-mono-server4 /applications=/:$ROOT/src/$1/ /socket=tcp:127.0.0.1:$3 > $RUN/$1.log 2>&1 &
     SERVERS="$SERVERS server { listen 127.0.0.1:$2; root $ROOT/src/$1; location / { include /etc/nginx/fastcgi_params;
         fastcgi_param PATH_INFO \"\"; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass 127.0.0.1:$3; } }"

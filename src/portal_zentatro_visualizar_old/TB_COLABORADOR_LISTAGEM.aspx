@@ -3,6 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">
+    <meta charset="utf-8" />
     <title>Colaboradores</title>
     <script src="zentatro.js"></script>
 </head>

@@ -36,7 +36,8 @@ namespace Telerik.Web.UI {
         public string Value { get; set; }
     }
 
-    // A text box for the typed text, a link that posts it to load the items (ItemsRequested), and the list of items to choose from.
+    // A text box whose typed text loads the items that match it (ItemsRequested), a link that loads them all, and the list of
+    // items to choose from.
     public class RadComboBox : WebControl, IPostBackDataHandler, IPostBackEventHandler {
         public event RadComboBoxItemsRequestedEventHandler ItemsRequested;
 
@@ -53,17 +54,17 @@ namespace Telerik.Web.UI {
         public void RaisePostDataChangedEvent() { }
 
         public void RaisePostBackEvent(string eventArgument) {
-            var Args = new RadComboBoxItemsRequestedEventArgs { Text = Text, NumberOfItems = Items.Count };
+            var Args = new RadComboBoxItemsRequestedEventArgs { Text = eventArgument == "Text" ? Text : "", NumberOfItems = Items.Count };
             Args.Context["AllowFilter"] = Attributes["AllowFilter"];
             Args.Context["ItemsCount"] = Items.Count;
             if (ItemsRequested != null) ItemsRequested(this, Args);
         }
 
         protected override void Render(HtmlTextWriter writer) {
-            string Request = HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackEventReference(this, ""));
             AddAttributesToRender(writer);
             writer.RenderBeginTag(HtmlTextWriterTag.Span);
-            writer.Write("<input name=\"{0}\" value=\"{1}\" onchange=\"{2}\"/><a href=\"javascript:{2}\">&#9660;</a><select name=\"{0}_Value\">", UniqueID, HttpUtility.HtmlAttributeEncode(Text), Request);
+            writer.Write("<input name=\"{0}\" value=\"{1}\" onchange=\"{2}\"/><a href=\"javascript:{3}\">&#9660;</a><select name=\"{0}_Value\">", UniqueID, HttpUtility.HtmlAttributeEncode(Text),
+                HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackEventReference(this, "Text")), HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackEventReference(this, "")));
             if (SelectedValue != "" && !Items.Exists(Item => Item.Value == SelectedValue)) Items.Insert(0, new RadComboBoxItem(Text, SelectedValue));
             foreach (RadComboBoxItem Item in Items)
                 writer.Write("<option value=\"{0}\"{1}{2}>{3}</option>", HttpUtility.HtmlAttributeEncode(Item.Value), Item.Value == SelectedValue ? " selected" : "", Item.Font.Bold ? " style=\"font-weight:bold\"" : "", HttpUtility.HtmlEncode(Item.Text));

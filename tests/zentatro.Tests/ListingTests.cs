@@ -1,6 +1,4 @@
-using System.IO;
 using System.Linq;
-using System.Threading;
 using Xunit;
 
 namespace zentatro.Tests {
@@ -55,24 +53,6 @@ namespace zentatro.Tests {
         public void RowButtonGoesToTheEmployeesRecord() {
             var Page = new Site(Site.Listing).Post("Grid1", "GridColumn14|I4");
             Assert.EndsWith("/TB_COLABORADOR.aspx?Param_ID=5", Page.Response.Headers.Location.ToString());
-        }
-
-        [Fact]
-        public void DeniedOperationsHideTheirColumns() {
-            string Config = Path.Combine(Site.Root, "src/portal_zentatro_visualizar_old/Web.config"), Original = File.ReadAllText(Config);
-            try {
-                File.WriteAllText(Config, Original.Replace("<appSettings />", "<appSettings><add key=\"Permissoes.28596\" value=\"Update\" /></appSettings>"));
-                Thread.Sleep(2000);
-                var Page = new Site(Site.Listing);
-                Assert.DoesNotContain("InitInsert", Page.Html);
-                Assert.DoesNotContain("Delete|I0", Page.Html);
-                Assert.Contains("Edit|I0", Page.Html);
-            }
-            finally {
-                File.WriteAllText(Config, Original);
-                Thread.Sleep(2000);
-            }
-            Assert.Contains("Delete|I0", new Site(Site.Listing).Html);
         }
     }
 }

@@ -78,7 +78,7 @@ namespace zentatro.Tests {
         public void CombosLoadTheirItemsAndAnEditedRowOpensWithItsChoice() {
             var Page = new Site(Site.Vacations).Post("Grid1", "Edit|I1");
             Assert.Contains("<option value=\"2\" selected> 1002/COLABORADOR 02</option>", Page.Html);
-            Page.Post("Grid1", "Cancel|I1").Post("Grid1", "InitInsert|C").Post("Grid1$N$GridColumn2_ComboBox", "", "Grid1$N$GridColumn2_ComboBox", "colaborador 1");
+            Page.Post("Grid1", "Cancel|I1").Post("Grid1", "InitInsert|C").Post("Grid1$N$GridColumn2_ComboBox", "Text", "Grid1$N$GridColumn2_ComboBox", "colaborador 1");
             Assert.Equal(new[] { "10", "11", "12" }, System.Text.RegularExpressions.Regex.Matches(Page.Html, "<option value=\"(\\d+)\"> 10\\d\\d/COLABORADOR").Cast<System.Text.RegularExpressions.Match>().Select(Match => Match.Groups[1].Value));
             Page = new Site(Site.Vacations).Post("Grid1", "Edit|I0").Post("Grid1", "Update|I0", "Grid1$I0$GridColumn2_ComboBox_Value", "7");
             Assert.Equal(7L, Site.Query("SELECT FERIAS_ID_COLABORADOR FROM tb_folgas_ferias_colaborador WHERE FERIAS_ID = 1"));
