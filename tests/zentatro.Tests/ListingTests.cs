@@ -34,18 +34,25 @@ namespace zentatro.Tests {
         }
 
         [Fact]
-        public void UpdateWithEmptyNameShowsTheRuleAndSavesNothing() {
+        public void UpdateThatBreaksARuleOrTheColumnsTypeShowsWhyAndSavesNothing() {
             var Page = new Site(Site.Listing).Post("Grid1", "Edit|I0").Post("Grid1", "Update|I0", "Grid1$I0$GridColumn3", "", "Grid1$I0$GridColumn5", "99");
             Assert.Equal("NOME não pode ser vazio!", Page.Error);
             Assert.Equal("1", Site.Query("SELECT RG FROM tb_colaborador WHERE ID = 1"));
+            Page.Post("Grid1", "Update|I0", "Grid1$I0$GridColumn3", "OUTRO", "Grid1$I0$GridColumn8", "abc");
+            Assert.NotEqual("", Page.Error);
+            Assert.Equal("COLABORADOR 01", Site.Query("SELECT NOME FROM tb_colaborador WHERE ID = 1"));
         }
 
         [Fact]
-        public void InsertAndDeleteWriteTheTable() {
-            var Page = new Site(Site.Listing).Post("Grid1", "InitInsert|C").Post("Grid1", "PerformInsert|N", "Grid1$N$GridColumn3", "NOVA",
+        public void InsertSavesANewEmployee() {
+            new Site(Site.Listing).Post("Grid1", "InitInsert|C").Post("Grid1", "PerformInsert|N", "Grid1$N$GridColumn3", "NOVA",
                 "Grid1$N$GridColumn4", "2000", "Grid1$N$GridColumn5", "20", "Grid1$N$GridColumn6", "111.222.333-44", "Grid1$N$GridColumn11_dateInput", "31/12/2030");
             Assert.Equal(1L, Site.Query("SELECT COUNT(*) FROM tb_colaborador WHERE NOME = 'NOVA' AND RG_FUNCIONAL_PMJ = '2000' AND VALIDADE_CNH = '2030-12-31'"));
-            Page.Post("Grid1", "Delete|I2");
+        }
+
+        [Fact]
+        public void DeleteRemovesTheEmployee() {
+            Assert.Equal("4", new Site(Site.Listing).Post("Grid1", "Delete|I2").Rows[2][1]);
             Assert.Equal(0L, Site.Query("SELECT COUNT(*) FROM tb_colaborador WHERE ID = 3"));
         }
 

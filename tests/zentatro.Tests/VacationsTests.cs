@@ -93,13 +93,5 @@ namespace zentatro.Tests {
             Assert.Contains("<script>NavigateTargetByReference('../RELATORIOS/aviso_ferias_colaborador.aspx?ParamAviso=4','WindowHome'", Page.Post("Grid1", "GridColumn8|I3").Html);
             Assert.Contains("<script>NavigateTargetByReference('../RELATORIOS/licenca_premio_colaborador.aspx?ParamLicenca=5','WindowHome'", Page.Post("Grid1", "GridColumn9|I4").Html);
         }
-
-        [Fact]
-        public void ServerCommandRebindsTheGridItTargets() {
-            var Page = new Site(Site.Vacations).Post("Grid1", "Page|P|1").Post("Grid1", "Edit|I0");
-            Page.Post("MainAjaxPanel", "Rebind|Grid1");
-            Assert.Equal("1", Page.Rows[0][1]);
-            Assert.DoesNotContain("Update|I0", Page.Html);
-        }
     }
 }

@@ -3,10 +3,21 @@ using System.Threading;
 using Xunit;
 
 namespace zentatro.Tests {
-    // setGridPerm of each page, with the operations that the site's Web.config allows on its FormID.
-    public class PermissionTests {
-        public PermissionTests() { Site.Reset(); }
+    // What both pages do, each through its own code.
+    public class BothPagesTests {
+        public BothPagesTests() { Site.Reset(); }
 
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ServerCommandRebindsTheGridItTargets(bool Vacations) {
+            var Page = new Site(Vacations ? Site.Vacations : Site.Listing).Post("Grid1", "Page|P|1").Post("Grid1", "Edit|I0");
+            Page.Post("MainAjaxPanel", "Rebind|Grid1");
+            Assert.Equal("1", Page.Rows[0][1]);
+            Assert.DoesNotContain("Update|I0", Page.Html);
+        }
+
+        // setGridPerm, with the operations that the site's Web.config allows on the page's FormID.
         [Theory]
         [InlineData("src/portal_zentatro_visualizar_old/Web.config", "28596", false)]
         [InlineData("src/zentatro/Web.config", "28598", true)]
