@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -73,10 +74,12 @@ namespace Telerik.Web.UI {
             if (Item is GridDataItem) InitializeDataCell(Cell, (GridDataItem)Item, Item.DataItem == null ? null : DataBinder.GetPropertyValue(Item.DataItem, DataField));
         }
 
-        // A text box, the filter menu's functions and a link that posts both.
+        // A text box, the filter menu's functions (those on text only for a text column) and a link that posts both.
         internal virtual void InitializeFilterCell(TableCell Cell) {
             var Functions = new DropDownList { ID = UniqueName + "_Function", AppendDataBoundItems = true };
-            foreach (ListItem Function in Owner.FilterMenu.Items) Functions.Items.Add(Function.Value);
+            string[] TextFunctions = { "Contains", "DoesNotContain", "StartsWith", "EndsWith", "IsEmpty", "NotIsEmpty" };
+            foreach (ListItem Function in Owner.FilterMenu.Items)
+                if (DataType == typeof(string) || !TextFunctions.Contains(Function.Value)) Functions.Items.Add(Function.Value);
             Functions.SelectedValue = CurrentFilterFunction.ToString();
             Cell.Controls.Add(new TextBox { ID = UniqueName + "_FilterValue", Text = CurrentFilterValue });
             Cell.Controls.Add(Functions);
