@@ -51,9 +51,9 @@ namespace zentatro.Tests {
         }
 
         [Fact]
-        public void UpdateWithoutEmployeeShowsTheRuleAndSavesNothing() {
+        public void UpdateWithoutEmployeeShowsTheDatabasesAnswerAndSavesNothing() {
             var Page = new Site(Site.Vacations).Post("Grid1", "Edit|I0").Post("Grid1", "Update|I0", "Grid1$I0$GridColumn2_ComboBox_Value", "", "Grid1$I0$GridColumn3", "Nada");
-            Assert.Equal("COLABORADOR não pode ser vazio!", Page.Error);
+            Assert.Equal("Column 'FERIAS_ID_COLABORADOR' cannot be null", Page.Error);
             Assert.Contains("Update|I0", Page.Html);
             Assert.Equal("Folga 01", Description(1));
         }

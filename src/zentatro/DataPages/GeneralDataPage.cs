@@ -152,37 +152,11 @@ namespace zentatro.DataPages {
             Control.PreRender += (sender, e) => AjaxPanel.ResponseScripts.Add("ApplyMask(document.getElementById('" + Control.ClientID + "'));");
         }
 
-        // The page's commands on its current record (Edit, New, Save, Delete); any other command rebinds the grid that it targets.
+        // A page command rebinds the grid that it targets.
         public void ExecuteLocalCommandRequest(string CommandName, string TargetName, string[] Parameters) {
-            switch (CommandName) {
-                case "Edit":
-                    PageEdit();
-                    break;
-                case "New":
-                    PageState = FormStateEnum.Insert;
-                    PageShow(FormPositioningEnum.New, true, true, true);
-                    break;
-                case "Save":
-                    GeneralDataProviderItem Item = LoadItemFromControl(true);
-                    if (PageErrors.Count > 0) break;
-                    UpdateItemFromControl(Item);
-                    if (PageState == FormStateEnum.Insert) DataProvider.InsertItem(Item);
-                    else if (Item.Fields.Values.Any(Field => Field.Changed)) DataProvider.UpdateItem(Item, Alias => Item[Alias].GetValue());
-                    PageState = FormStateEnum.Normal;
-                    PageShow(FormPositioningEnum.Current, true);
-                    break;
-                case "Delete":
-                    GeneralDataProviderItem Current = LoadItemFromControl(false);
-                    DeleteChildItens();
-                    DataProvider.DeleteItem(Alias => Current[Alias].GetValue());
-                    PageShow(FormPositioningEnum.Current, true);
-                    break;
-                default:
-                    if (!(FindControl(TargetName) is RadGrid)) break;
-                    RefreshOnNavigation();
-                    GridRebind();
-                    break;
-            }
+            if (!(FindControl(TargetName) is RadGrid)) return;
+            RefreshOnNavigation();
+            GridRebind();
         }
     }
 }

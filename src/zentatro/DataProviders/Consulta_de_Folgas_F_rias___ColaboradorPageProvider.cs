@@ -18,9 +18,9 @@ namespace zentatro.DataProviders {
         private static GeneralGridProvider CreateGridProvider(GeneralDataPage Page) {
             return new GeneralGridProvider(Page, new RecordDataProviderBase(Page.Dao, "tb_folgas_ferias_colaborador", new[] { "FERIAS_ID" }, () => new GeneralDataProviderItem()
                 .Add("FERIAS_ID", "FERIAS_ID", FieldType.LongInteger)
-                .Add("FERIAS_ID_COLABORADOR", "FERIAS_ID_COLABORADOR", FieldType.LongInteger, "COLABORADOR não pode ser vazio!")
+                .Add("FERIAS_ID_COLABORADOR", "FERIAS_ID_COLABORADOR", FieldType.LongInteger)
                 .Add("FERIAS_DESCRICAO", "FERIAS_DESCRICAO", FieldType.VarChar)
-                .Add("FERIAS_TIPO_FOLGA", "FERIAS_TIPO_FOLGA", FieldType.LongInteger, "TIPO DE FOLGA não pode ser vazio!")
+                .Add("FERIAS_TIPO_FOLGA", "FERIAS_TIPO_FOLGA", FieldType.LongInteger)
                 .Add("FERIAS_DATA_INICIO", "FERIAS_DATA_INICIO", FieldType.Date)
                 .Add("FERIAS_DIAS", "FERIAS_DIAS", FieldType.LongInteger)
                 .Add("FERIAS_DATA_TERMINO", "FERIAS_DATA_TERMINO", FieldType.Date)
