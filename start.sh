@@ -1,8 +1,14 @@
 #!/bin/bash
-# Starts both zentatro sites: MariaDB (loading db/gcm.sql where gcm is missing), then each site in fastcgi-mono-server4 behind nginx
-# on 127.0.0.1, and prints their addresses. Ports: ZENTATRO_PORT (8081) and PORTAL_PORT (8082).
+# Starts both zentatro sites: installs what is missing (Debian's mono-complete, mono-fastcgi-server4, nginx-light, mariadb-server,
+# libjs-jquery), starts MariaDB (loading db/gcm.sql where gcm is missing), then each site in fastcgi-mono-server4 behind nginx on
+# 127.0.0.1, and prints their addresses. Ports: ZENTATRO_PORT (8081) and PORTAL_PORT (8082).
 set -e
 cd "$(dirname "$0")"
+PACKAGES="mono-complete mono-fastcgi-server4 nginx-light mariadb-server libjs-jquery curl"
+if ! dpkg -s $PACKAGES >/dev/null 2>&1; then
+    apt-get update -q
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -q $PACKAGES
+fi
 ROOT=$PWD
 RUN=/tmp/zentatro-run
 ZENTATRO_PORT=${ZENTATRO_PORT:-8081}

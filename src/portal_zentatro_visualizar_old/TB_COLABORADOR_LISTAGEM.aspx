@@ -5,6 +5,8 @@
 <head id="Head1" runat="server">
     <meta charset="utf-8" />
     <title>Colaboradores</title>
+    <script src="jquery.min.js"></script>
+    <script src="jquery.validationEngine.js"></script>
     <script src="zentatro.js"></script>
 </head>
 <body>

@@ -22,9 +22,11 @@ function InitializeClient() {
     document.querySelectorAll('[mask]').forEach(ApplyMask);
 }
 
-// A field with a validation message may not be left empty.
+// Defines the funcCall rule of each field with a validation message (jQuery Validation Engine): an empty field answers its message.
 function RegisterClientValidateScript() {
     document.querySelectorAll('[data-validation-message]').forEach(function (field) {
-        field.oninput = function () { field.setCustomValidity(field.value ? '' : field.getAttribute('data-validation-message')); };
+        window[/funcCall\[(\w+)\]/.exec(field.getAttribute('data-validation-engine'))[1]] = function (input) {
+            if (!input.val().trim()) return field.getAttribute('data-validation-message');
+        };
     });
 }
