@@ -18,8 +18,7 @@ jQuery.fn.validationEngine.validate = function (grid) {
     grid.find('.formError').remove();
     var valid = true;
     grid.find('[data-validation-engine]').each(function () {
-        var field = jQuery(this), rule = /funcCall\[(\w+)\]/.exec(field.attr('data-validation-engine'));
-        var message = rule && window[rule[1]] && window[rule[1]](field);
+        var field = jQuery(this), message = window[/funcCall\[(\w+)\]/.exec(field.attr('data-validation-engine'))[1]](field);
         if (!message) return;
         jQuery('<div class="formError" style="color:red"></div>').text(message).insertAfter(field);
         valid = false;
