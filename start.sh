@@ -39,6 +39,6 @@ CONF
 nginx -c $RUN/nginx.conf
 
 for URL in "http://127.0.0.1:$ZENTATRO_PORT/Consulta_de_Folgas_F_rias___Colaborador.aspx" "http://127.0.0.1:$PORTAL_PORT/TB_COLABORADOR_LISTAGEM.aspx"; do
-    for TRY in $(seq 60); do curl -sf -o /dev/null "$URL" && break; sleep 2; done
+    for TRY in $(seq 60); do curl -sf -o /dev/null "$URL" && break; [ $TRY = 60 ] && exit 1; sleep 2; done
     echo "$URL"
 done

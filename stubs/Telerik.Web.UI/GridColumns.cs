@@ -129,9 +129,10 @@ namespace Telerik.Web.UI {
             Cell.Attributes["onchange"] = "var v=event.target.value;if(event.target.tagName=='SELECT')" + Owner.FilterScript(UniqueName, "(v?'EqualTo':'NoFilter')", "v");
         }
 
+        // An edited row keeps its item template (as Telerik's edit form keeps the row shown) beside its edit template.
         internal override void InitializeDataCell(TableCell Cell, GridDataItem Item, object Value) {
-            ITemplate Template = Item.IsInEditMode ? EditItemTemplate : ItemTemplate;
-            if (Template != null) Template.InstantiateIn(Cell);
+            if (ItemTemplate != null && !(Item is GridDataInsertItem)) ItemTemplate.InstantiateIn(Cell);
+            if (Item.IsInEditMode && EditItemTemplate != null) EditItemTemplate.InstantiateIn(Cell);
         }
     }
 

@@ -171,7 +171,8 @@ namespace Telerik.Web.UI {
             string[] Part = Argument.Split(new[] { '|' }, 5);
             var Item = (GridItem)FindControl(Part[1]);
             GridColumn Column = Part.Length > 2 ? MasterTableView.GetColumn(Part[2]) : null;
-            if (Part[0] == "Filter") Column.CurrentFilterValue = Part[4];
+            // A date column filters by a date, as Telerik's date picker gives it: text that is not a date leaves the value empty.
+            if (Part[0] == "Filter") Column.CurrentFilterValue = Column is GridDateTimeColumn && !DateTime.TryParse(Part[4], out DateTime Date) ? "" : Part[4];
             var Args = new GridCommandEventArgs(Item, Part[0], Part[0] == "Filter" ? new Pair(Part[3], Part[2]) : (object)"");
             if (ItemCommand != null) ItemCommand(this, Args);
             switch (Args.Canceled ? "" : Part[0]) {

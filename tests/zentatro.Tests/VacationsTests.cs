@@ -25,6 +25,7 @@ namespace zentatro.Tests {
             var Page = new Site(Site.Vacations);
             Assert.Equal(new[] { "10", "11", "12" }, Page.Post("Grid1", "Filter|F|GridColumn3|Contains|Folga 1").Rows.Select(Row => Row[1]));
             Assert.Equal(new[] { "11", "12" }, Page.Post("Grid1", "Filter|F|GridColumn5|GreaterThan|11/01/2024").Rows.Select(Row => Row[1]));
+            Assert.Empty(Page.Post("Grid1", "Filter|F|GridColumn5|GreaterThan|13/25/2024").Rows);
             Page.Post("Grid1", "Filter|F|GridColumn3|NoFilter|").Post("Grid1", "Filter|F|GridColumn5|NoFilter|");
             Assert.Equal("12", Page.Post("Grid1", "Sort|H|GridColumn3").Post("Grid1", "Sort|H|GridColumn3").Rows[0][1]);
         }
@@ -72,6 +73,8 @@ namespace zentatro.Tests {
             var Page = new Site(Site.Vacations).Post("Grid1", "Delete|I1");
             Assert.Null(Description(2));
             Assert.Equal("3", Page.Rows[1][1]);
+            Page.Post("Grid1", "Edit|I0").Post("Grid1", "Delete|I0");
+            Assert.Null(Description(1));
         }
 
         [Fact]
