@@ -23,6 +23,8 @@ namespace zentatro.Tests {
             Page.Post("Grid1", "Filter|F|GridColumn3|NoFilter|").Post("Grid1", "Filter|F|GridColumn11|IsNull|");
             Assert.Equal("2", Page.Rows[0][1]);
             Assert.Equal(new[] { "12", "11" }, Page.Post("Grid1", "Sort|H|GridColumn3").Post("Grid1", "Sort|H|GridColumn3").Rows.Take(2).Select(Row => Row[1]));
+            var Statuses = Page.Post("Grid1", "Filter|F|GridColumn11|NoFilter|").Post("Grid1", "Sort|H|GridColumn2").Rows.Concat(Page.Post("Grid1", "Page|P|1").Rows);
+            Assert.Equal(12, Statuses.Select(Row => Row[1]).Distinct().Count());
         }
 
         [Fact]

@@ -69,6 +69,7 @@ namespace zentatro.DataProviders {
         private readonly string TableName;
         private readonly string[] Keys;
         private readonly string SelectCommand;
+        private readonly string KeyOrder;
         public DataAccessObject Dao;
         public GeneralDataProviderItem Item;
         public string InitialFilter = "";
@@ -81,7 +82,7 @@ namespace zentatro.DataProviders {
             this.NewItem = NewItem;
             Item = NewItem();
             SelectCommand = "SELECT " + string.Join(", ", Item.Fields.Select(Field => Dao.PoeColAspas(Field.Value.Name) + " AS " + Dao.PoeColAspas(Field.Key))) + ExtraColumns + " FROM " + TableName + Joins;
-            OrderBy = string.Join(", ", Keys.Select(Dao.PoeColAspas));
+            OrderBy = KeyOrder = string.Join(", ", Keys.Select(Dao.PoeColAspas));
         }
 
         public GeneralDataProviderItem GetDataProviderItem() {
@@ -91,7 +92,8 @@ namespace zentatro.DataProviders {
         public DataTable SelectItems(int PageIndex, int PageSize, out int Total) {
             string Sql = "SELECT * FROM (" + SelectCommand + ") T" + (string.IsNullOrEmpty(InitialFilter) ? "" : " WHERE " + InitialFilter);
             Total = Convert.ToInt32(Dao.ExecuteScalar("SELECT COUNT(*) FROM (" + Sql + ") C"));
-            return Dao.GetDataTable(Sql + " ORDER BY " + OrderBy + " LIMIT " + PageIndex * PageSize + ", " + PageSize);
+            // The keys come last, so that rows that sort alike keep one order from page to page.
+            return Dao.GetDataTable(Sql + " ORDER BY " + OrderBy + ", " + KeyOrder + " LIMIT " + PageIndex * PageSize + ", " + PageSize);
         }
 
         public GeneralDataProviderItem SelectItem(int PageNumber, FormPositioningEnum Position) {
